@@ -1,0 +1,8 @@
+namespace BririMex.DeskTop.UIControls.Wizards
+{
+	public enum AllowClose
+	{
+		Ask,
+		AlwaysAllow
+	};
+}

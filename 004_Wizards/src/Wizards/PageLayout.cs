@@ -1,0 +1,9 @@
+namespace BririMex.DeskTop.UIControls.Wizards
+{
+	public enum PageLayout
+	{
+		InteriorPage,
+		ExteriorPage,
+		None
+	};
+}

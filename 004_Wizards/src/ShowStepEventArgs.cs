@@ -1,0 +1,8 @@
+using System;
+
+namespace BririMex.DeskTop.UIControls.Wizards
+{
+	public class ShowStepEventArgs : EventArgs
+	{
+	}
+}

@@ -116,7 +116,7 @@ namespace Microsoft.XLANGs.Core
         /// <summary>
         /// Maps the first input part into the first output part with the map's XSLT.
         /// </summary>
-        protected void ApplyTransform(Type map, object[] outParts, object[] inParts)
+        public void ApplyTransform(Type map, object[] outParts, object[] inParts)
         {
             XslCompiledTransform xslt = new XslCompiledTransform();
             using (XmlReader reader = XmlReader.Create(new StringReader(((TransformBase)Activator.CreateInstance(map)).XmlContent)))

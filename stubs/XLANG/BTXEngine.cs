@@ -85,7 +85,6 @@ namespace Microsoft.BizTalk.XLANGs.BTXEngine
     /// <summary>
     /// Tracking: the events are written to Trace.
     /// </summary>
-    [Serializable]
     public class BTXEvents
     {
         public void FireEvent(Location location, EventData data, object trackDataStream)
@@ -94,7 +93,6 @@ namespace Microsoft.BizTalk.XLANGs.BTXEngine
         }
     }
 
-    [Serializable]
     public abstract class BTXService : Service
     {
         protected BTXEvents Tracker;
@@ -116,7 +114,6 @@ namespace Microsoft.BizTalk.XLANGs.BTXEngine
         }
     }
 
-    [Serializable]
     public abstract class BTXMessage : XMessage
     {
         protected BTXMessage(string msgName, Context ctx) : base(msgName, ctx)
@@ -124,7 +121,6 @@ namespace Microsoft.BizTalk.XLANGs.BTXEngine
         }
     }
 
-    [Serializable]
     public abstract class BTXPortBase : PortBase
     {
         protected BTXPortBase(int portInfo, IServiceProxy s) : base(portInfo, s)

@@ -45,38 +45,11 @@ namespace Microsoft.XLANGs.BaseTypes
     /// <summary>
     /// A schema: its XSD text and root elements.
     /// </summary>
-    [Serializable]
     public abstract class SchemaBase
     {
         public abstract string XmlContent { get; }
         public abstract string[] RootNodes { get; }
         protected abstract object RawSchema { get; set; }
-    }
-
-    /// <summary>
-    /// The schema of a part that holds any document.
-    /// </summary>
-    [Serializable]
-    public sealed class Any : SchemaBase
-    {
-        [NonSerialized]
-        private static object _rawSchema;
-
-        public override string XmlContent
-        {
-            get { return "<xs:schema xmlns:xs=\"http://www.w3.org/2001/XMLSchema\"><xs:any /></xs:schema>"; }
-        }
-
-        public override string[] RootNodes
-        {
-            get { return new string[0]; }
-        }
-
-        protected override object RawSchema
-        {
-            get { return _rawSchema; }
-            set { _rawSchema = value; }
-        }
     }
 
     /// <summary>
@@ -93,7 +66,6 @@ namespace Microsoft.XLANGs.BaseTypes
     /// <summary>
     /// A message context property (the key of a value in a message's context).
     /// </summary>
-    [Serializable]
     public abstract class MessageContextPropertyBase
     {
     }
@@ -101,12 +73,10 @@ namespace Microsoft.XLANGs.BaseTypes
     /// <summary>
     /// The address of a dynamic send port.
     /// </summary>
-    [Serializable]
     public sealed class Address : MessageContextPropertyBase
     {
     }
 
-    [Serializable]
     public class MissingPropertyException : Exception
     {
         public MissingPropertyException(Type property)

@@ -9,7 +9,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Web.Services.Description;
 using System.Xml;
-using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 
@@ -35,7 +34,6 @@ namespace Microsoft.XLANGs.Core
     /// <summary>
     /// An orchestration instance: its segments run one after the other from a ready queue until none is ready.
     /// </summary>
-    [Serializable]
     public abstract class Service : IServiceProxy
     {
         public Segment[] _segments;
@@ -208,7 +206,6 @@ namespace Microsoft.XLANGs.Core
     /// <summary>
     /// A piece of an orchestration's code: runs from its Progress when its predecessors are done.
     /// </summary>
-    [Serializable]
     public class Segment
     {
         public delegate StopConditions SegmentCode(StopConditions stopOn);
@@ -251,7 +248,6 @@ namespace Microsoft.XLANGs.Core
     /// <summary>
     /// A scope of an orchestration: its variables, the segment it starts with, the parent it hands errors to.
     /// </summary>
-    [Serializable]
     public abstract class Context : IStateManager
     {
         protected Service _service;
@@ -320,7 +316,6 @@ namespace Microsoft.XLANGs.Core
         }
     }
 
-    [Serializable]
     public abstract class ServiceContext : Context
     {
         protected ServiceContext(Service svc, string name) : base(svc, name)
@@ -328,7 +323,6 @@ namespace Microsoft.XLANGs.Core
         }
     }
 
-    [Serializable]
     public abstract class ExceptionHandlingContext : Context
     {
         protected ExceptionHandlingContext(Service svc, string name) : base(svc, name)
@@ -336,7 +330,6 @@ namespace Microsoft.XLANGs.Core
         }
     }
 
-    [Serializable]
     public abstract class LongRunningTransaction : ExceptionHandlingContext
     {
         protected LongRunningTransaction(Service svc, string name) : base(svc, name)
@@ -347,20 +340,17 @@ namespace Microsoft.XLANGs.Core
     /// <summary>
     /// A message as it travels: the body and the context properties.
     /// </summary>
-    [Serializable]
     public class Envelope
     {
         public byte[] Body;
         public readonly Dictionary<Type, object> Properties = new Dictionary<Type, object>();
     }
 
-    [Serializable]
     public class Subscription
     {
         internal readonly Queue<Envelope> Messages = new Queue<Envelope>();
     }
 
-    [Serializable]
     public class SubscriptionWrapper
     {
         private readonly Subscription subscription;
@@ -388,7 +378,6 @@ namespace Microsoft.XLANGs.Core
     /// <summary>
     /// A message of the orchestration: its parts and its context properties.
     /// </summary>
-    [Serializable]
     public abstract class XMessage
     {
         private readonly List<Part> parts = new List<Part>();
@@ -441,7 +430,6 @@ namespace Microsoft.XLANGs.Core
     /// <summary>
     /// A part of a message: its content.
     /// </summary>
-    [Serializable]
     public abstract class Part
     {
         internal byte[] Data;
@@ -451,29 +439,14 @@ namespace Microsoft.XLANGs.Core
         }
 
         /// <summary>
-        /// Takes the content from an XmlDocument, a stream, XML text or an object XmlSerializer writes.
+        /// Takes the content from the XML text.
         /// </summary>
         public void LoadFrom(object source)
         {
+            XmlDocument document = new XmlDocument();
+            document.LoadXml((string)source);
             MemoryStream content = new MemoryStream();
-            if (source is XmlDocument)
-            {
-                ((XmlDocument)source).Save(content);
-            }
-            else if (source is Stream)
-            {
-                ((Stream)source).CopyTo(content);
-            }
-            else if (source is string)
-            {
-                XmlDocument document = new XmlDocument();
-                document.LoadXml((string)source);
-                document.Save(content);
-            }
-            else
-            {
-                new XmlSerializer(source.GetType()).Serialize(content, source);
-            }
+            document.Save(content);
             Data = content.ToArray();
         }
 
@@ -512,7 +485,6 @@ namespace Microsoft.XLANGs.Core
         }
     }
 
-    [Serializable]
     public abstract class XSDPart : Part
     {
         protected XSDPart(XMessage msg, string name, int index) : base(msg, name, index)
@@ -523,7 +495,6 @@ namespace Microsoft.XLANGs.Core
     /// <summary>
     /// One operation of a port type.
     /// </summary>
-    [Serializable]
     public class OperationInfo
     {
         public OperationInfo(string name, OperationFlow flow, Type portType, Type request, Type response, Type[] faults, string[] faultNames)
@@ -534,7 +505,6 @@ namespace Microsoft.XLANGs.Core
     /// <summary>
     /// A port of a service: the field that holds it and whether its address is set by the orchestration.
     /// </summary>
-    [Serializable]
     public class PortInfo
     {
         public readonly string Name;
@@ -550,7 +520,6 @@ namespace Microsoft.XLANGs.Core
     /// <summary>
     /// A port of an orchestration: receives through subscriptions, sends through the adapter the session binds to it.
     /// </summary>
-    [Serializable]
     public abstract class PortBase
     {
         private readonly Service service;
@@ -623,7 +592,6 @@ namespace Microsoft.XLANGs.Core
         }
     }
 
-    [Serializable]
     public class CachedObject
     {
         public CachedObject(Guid id)
@@ -688,12 +656,10 @@ namespace Microsoft.XLANGs.Core
         }
     }
 
-    [Serializable]
     public class UnknownException : Exception
     {
     }
 
-    [Serializable]
     public class FaultReceiveException : Exception
     {
     }

@@ -6,20 +6,20 @@ using Microsoft.XLANGs.BaseTypes;
 
 namespace ErrorReport
 {
-    [Serializable] public sealed class ErrorType : MessageContextPropertyBase { }
-    [Serializable] public sealed class Description : MessageContextPropertyBase { }
-    [Serializable] public sealed class FailureCode : MessageContextPropertyBase { }
-    [Serializable] public sealed class RoutingFailureReportID : MessageContextPropertyBase { }
-    [Serializable] public sealed class MessageType : MessageContextPropertyBase { }
-    [Serializable] public sealed class InboundTransportLocation : MessageContextPropertyBase { }
-    [Serializable] public sealed class ReceivePortName : MessageContextPropertyBase { }
-    [Serializable] public sealed class OutboundTransportLocation : MessageContextPropertyBase { }
-    [Serializable] public sealed class SendPortName : MessageContextPropertyBase { }
+    public sealed class ErrorType : MessageContextPropertyBase { }
+    public sealed class Description : MessageContextPropertyBase { }
+    public sealed class FailureCode : MessageContextPropertyBase { }
+    public sealed class RoutingFailureReportID : MessageContextPropertyBase { }
+    public sealed class MessageType : MessageContextPropertyBase { }
+    public sealed class InboundTransportLocation : MessageContextPropertyBase { }
+    public sealed class ReceivePortName : MessageContextPropertyBase { }
+    public sealed class OutboundTransportLocation : MessageContextPropertyBase { }
+    public sealed class SendPortName : MessageContextPropertyBase { }
 }
 
 namespace BTS
 {
-    [Serializable] public sealed class MessageID : MessageContextPropertyBase { }
+    public sealed class MessageID : MessageContextPropertyBase { }
 }
 
 namespace Microsoft.BizTalk.DefaultPipelines

@@ -16,7 +16,6 @@ namespace Microsoft.XLANGs.RuntimeTypes
     /// <summary>
     /// A shape of the orchestration a tracking event is fired at.
     /// </summary>
-    [Serializable]
     public class Location
     {
         public readonly string ShapeId;
@@ -30,7 +29,6 @@ namespace Microsoft.XLANGs.RuntimeTypes
     /// <summary>
     /// What a tracking event reports: the operation, its messages and port.
     /// </summary>
-    [Serializable]
     public class EventData
     {
         public readonly Operation Operation;
@@ -46,10 +44,8 @@ namespace Microsoft.XLANGs.RuntimeTypes
     /// <summary>
     /// An orchestration variable of type XmlDocument.
     /// </summary>
-    [Serializable]
     public class XmlDocumentSerializationProxy
     {
-        [NonSerialized]
         private XmlDocument document;
 
         public XmlDocument UnderlyingXmlDocument

@@ -5,16 +5,8 @@ namespace BririMex.SylaZo.ErrorHandler{
     [System.SerializableAttribute()]
     public sealed class __Microsoft_XLANGs_BaseTypes_Any__ : global::Microsoft.XLANGs.Core.XSDPart {
         
-        private static global::Microsoft.XLANGs.BaseTypes.Any _schema = new global::Microsoft.XLANGs.BaseTypes.Any();
-        
         public __Microsoft_XLANGs_BaseTypes_Any__(global::Microsoft.XLANGs.Core.XMessage msg, string name, int index) : 
                 base(msg, name, index) {
-        }
-        
-        public static global::Microsoft.XLANGs.BaseTypes.SchemaBase PartSchema {
-            get {
-                return _schema;
-            }
         }
     }
     

@@ -1,6 +1,9 @@
 using System;
 using System.Xml.Serialization;
 using System.IO;
+using System.Configuration;
+using System.Net.Configuration;
+using System.Net.Mail;
 
 using System.Data.SqlClient;
 
@@ -94,7 +97,7 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
                 if (System.IO.File.Exists(sourceFile))
                 {
                     FileInfo finfo = new FileInfo(sourceFile);
-                    string destFile = baseaction.Address + "\\" + finfo.Name;
+                    string destFile = Path.Combine(baseaction.Address, finfo.Name);
                     err.ArchivePath = destFile;
                     System.IO.File.Copy(sourceFile, destFile);
                 }
@@ -185,8 +188,41 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
 
         #region IBTGEHAction Members
 
+        /// <summary>
+        /// Mails the error and its archived message to the address of this action, as the program's mailSettings say.
+        /// </summary>
         public void Execute(ErrorsDBError err)
         {
+            try
+            {
+                using (MailMessage mail = new MailMessage())
+                {
+                    mail.To.Add(baseaction.Address);
+                    if (cc != string.Empty)
+                    {
+                        mail.CC.Add(cc);
+                    }
+                    mail.Subject = subject;
+                    mail.Body = err.ToString();
+                    if (System.IO.File.Exists(err.ArchivePath))
+                    {
+                        mail.Attachments.Add(new Attachment(err.ArchivePath));
+                    }
+                    SmtpClient client = new SmtpClient();
+                    // Mono's SmtpClient reads only the network part of mailSettings: apply a pickup directory (relative to the program) here.
+                    SmtpSection smtp = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+                    if (smtp != null && smtp.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                    {
+                        client.DeliveryMethod = smtp.DeliveryMethod;
+                        client.PickupDirectoryLocation = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, smtp.SpecifiedPickupDirectory.PickupDirectoryLocation);
+                    }
+                    client.Send(mail);
+                }
+            }
+            catch (Exception ex)
+            {
+                ExceptionManager.Publish(ex);
+            }
         }
 
         #endregion

@@ -105,7 +105,7 @@ namespace BririMex.SylaZo.ErrorHandler {
                     goto case 3;
                 case 3:
                     BririMex.SylaZo.ErrorHandler.Logic.RuleMatcher.CreateAction(__Orchestration.__Rule).Execute(__Orchestration.__Error);
-                    __Orchestration.__db.InsertErrorHandling(__Orchestration.__Error.RoutingFailureReportID, __Orchestration.__Rule.ActionID, __Orchestration.__Rule.ActionEnum.ToString(), __Orchestration.__Rule.ActionClass);
+                    __Orchestration.__db.InsertErrorHandling(__Orchestration.__Error.RoutingFailureReportID, __Orchestration.__Rule.ActionID, ((BririMex.SylaZo.ErrorHandler.Logic.actionEnum)__Orchestration.__Rule.ActionEnum).ToString(), __Orchestration.__Rule.ActionClass);
                     __Orchestration.__bHandled = true;
                     if ((this.PostProgressInc(segment, __ctx, 1) == false)) {
                         return Microsoft.XLANGs.Core.StopConditions.Paused;

@@ -233,7 +233,10 @@ namespace Microsoft.Reporting.WinForms
                             }
                         }
                     }
-                    text.Append(indent).AppendLine(string.Join(" | ", cells.ToArray()));
+                    if (cells.Count > 0)
+                    {
+                        text.Append(indent).AppendLine(string.Join(" | ", cells.ToArray()));
+                    }
                     foreach (XmlElement subreport in subreports)
                     {
                         RenderSubreport(subreport, row, text, indent + "    ");

@@ -231,7 +231,7 @@ namespace Admin.Logic
         StreamReader sr = new StreamReader(fileName);
         string text = sr.ReadToEnd();
         sr.Close();
-        actions.Deserialize(text);
+        actions = actions.Deserialize(text);
 
         foreach (DBActionsDBAction item in actions.Items)
         {

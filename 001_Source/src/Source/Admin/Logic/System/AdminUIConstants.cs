@@ -11,12 +11,12 @@ namespace Admin.Logic
         {
         }
 
-        public static readonly string ConfigFilePath = System.Windows.Forms.Application.StartupPath + @"\BTGeareErrorHandler.btg";
+        public static readonly string ConfigFilePath = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "BTGeareErrorHandler.btg");
         //The Help File 
-        public static readonly string HelpFilePath = "file:///" + System.Windows.Forms.Application.StartupPath  + @"\Help\Help.htm";
+        public static readonly string HelpFilePath = "file:///" + System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Help", "Help.htm");
 
         //the working directory of the Help files 
-        public static readonly string HelpWorkingDir = System.Windows.Forms.Application.StartupPath  + @"\Help";
+        public static readonly string HelpWorkingDir = System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Help");
           
         //BTS Constants
         //The registry location of the BTS config path

@@ -74,7 +74,6 @@ namespace BririMex.DeskTop.UIControls
 		{
 			dataSource = source;
 			dataSource.Init();
-			pageSize.Text = dataSource.PageRecords.ToString();
 			ShowPage(dataSource.GetStartPage());
 		}
 
@@ -138,6 +137,7 @@ namespace BririMex.DeskTop.UIControls
 		{
 			items = page ?? new object[0];
 			grid.DataSource = items;
+			pageSize.Text = dataSource.PageRecords.ToString();
 			pageLabel.Text = String.Format("Page {0} of {1}", items.Length > 0 ? dataSource.CurrentPage : 0, dataSource.PagesNo);
 		}
 	}

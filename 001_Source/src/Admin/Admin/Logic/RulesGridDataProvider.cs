@@ -134,7 +134,7 @@ namespace Admin.Logic
             if(pageRecords>0)
             {
                 this.pageRecords = pageRecords;
-                this.pagesNo = this.recordsCount / pageRecords + 1;
+                this.pagesNo = (int)Decimal.Ceiling((decimal)this.recordsCount / pageRecords);
                 string query = String.Format(startPaqeQuery, pageRecords);
                 actns = AdminUIController.Instance.ExecuteActionsQuery(query);
             }

@@ -12,9 +12,10 @@ namespace BririMex.DeskTop.UIControls
 		private IPagingDataSource dataSource;
 		private object[] items = new object[0];
 		private readonly DataGridView grid = new DataGridView();
-		private readonly ToolStrip tools = new ToolStrip();
-		private readonly ToolStripLabel pageLabel = new ToolStripLabel();
-		private readonly ToolStripTextBox pageSize = new ToolStripTextBox();
+		private readonly FlowLayoutPanel tools = new FlowLayoutPanel();
+		private readonly Label pageLabel = new Label();
+		private readonly NumericUpDown pageSize = new NumericUpDown();
+		private bool showing;
 
 		public PagingControl()
 		{
@@ -25,28 +26,46 @@ namespace BririMex.DeskTop.UIControls
 			grid.MultiSelect = false;
 			grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
-			pageSize.ToolTipText = "Page size (Enter applies it)";
-			pageSize.Size = new System.Drawing.Size(40, 25);
-			pageSize.KeyDown += delegate(object sender, KeyEventArgs e)
+			pageLabel.AutoSize = true;
+			pageLabel.Margin = new Padding(3, 8, 3, 0);
+			pageSize.Minimum = 1;
+			pageSize.Maximum = 10000;
+			pageSize.Width = 60;
+			pageSize.ValueChanged += delegate
 			{
-				int size;
-				if (e.KeyCode == Keys.Enter && int.TryParse(pageSize.Text, out size))
+				if (!showing)
 				{
-					ChangePageSize(size);
+					ChangePageSize((int)pageSize.Value);
 				}
 			};
 			tools.Dock = DockStyle.Bottom;
-			tools.Items.Add("First", null, delegate { MoveFirst(); });
-			tools.Items.Add("Previous", null, delegate { MovePrevious(); });
-			tools.Items.Add(pageLabel);
-			tools.Items.Add("Next", null, delegate { MoveNext(); });
-			tools.Items.Add("Last", null, delegate { MoveLast(); });
-			tools.Items.Add("Refresh", null, delegate { RefreshPage(); });
-			tools.Items.Add(new ToolStripLabel("Page size"));
-			tools.Items.Add(pageSize);
+			tools.Height = 32;
+			tools.WrapContents = false;
+			AddButton("First", delegate { MoveFirst(); });
+			AddButton("Previous", delegate { MovePrevious(); });
+			tools.Controls.Add(pageLabel);
+			AddButton("Next", delegate { MoveNext(); });
+			AddButton("Last", delegate { MoveLast(); });
+			AddButton("Refresh", delegate { RefreshPage(); });
+			Label sizeLabel = new Label();
+			sizeLabel.Text = "Page size";
+			sizeLabel.AutoSize = true;
+			sizeLabel.Margin = pageLabel.Margin;
+			tools.Controls.Add(sizeLabel);
+			tools.Controls.Add(pageSize);
 
 			Controls.Add(grid);
 			Controls.Add(tools);
+		}
+
+		private void AddButton(string text, EventHandler click)
+		{
+			Button button = new Button();
+			button.Text = text;
+			button.AutoSize = true;
+			button.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+			button.Click += click;
+			tools.Controls.Add(button);
 		}
 
 		/// <summary>
@@ -137,7 +156,9 @@ namespace BririMex.DeskTop.UIControls
 		{
 			items = page ?? new object[0];
 			grid.DataSource = items;
-			pageSize.Text = dataSource.PageRecords.ToString();
+			showing = true;
+			pageSize.Value = Math.Max(pageSize.Minimum, Math.Min(pageSize.Maximum, dataSource.PageRecords));
+			showing = false;
 			pageLabel.Text = String.Format("Page {0} of {1}", items.Length > 0 ? dataSource.CurrentPage : 0, dataSource.PagesNo);
 		}
 	}

@@ -4,16 +4,18 @@ using System.Collections;
 
 namespace Microsoft.BizTalk.ExplorerOM
 {
-    public class SendPort
+    public abstract class Port
     {
         private readonly string connectionString;
         private readonly string name;
+        private readonly bool isSend;
         private bool routeFailedMessage;
 
-        internal SendPort(string connectionString, string name, bool routeFailedMessage)
+        internal Port(string connectionString, string name, bool isSend, bool routeFailedMessage)
         {
             this.connectionString = connectionString;
             this.name = name;
+            this.isSend = isSend;
             this.routeFailedMessage = routeFailedMessage;
         }
 
@@ -27,38 +29,25 @@ namespace Microsoft.BizTalk.ExplorerOM
             get { return routeFailedMessage; }
             set
             {
-                ManagementDatabase.SetRouteFailedMessage(connectionString, name, true, value);
+                ManagementDatabase.SetRouteFailedMessage(connectionString, name, isSend, value);
                 routeFailedMessage = value;
             }
         }
     }
 
-    public class ReceivePort
+    public class SendPort : Port
     {
-        private readonly string connectionString;
-        private readonly string name;
-        private bool routeFailedMessage;
+        internal SendPort(string connectionString, string name, bool routeFailedMessage)
+            : base(connectionString, name, true, routeFailedMessage)
+        {
+        }
+    }
 
+    public class ReceivePort : Port
+    {
         internal ReceivePort(string connectionString, string name, bool routeFailedMessage)
+            : base(connectionString, name, false, routeFailedMessage)
         {
-            this.connectionString = connectionString;
-            this.name = name;
-            this.routeFailedMessage = routeFailedMessage;
-        }
-
-        public string Name
-        {
-            get { return name; }
-        }
-
-        public bool RouteFailedMessage
-        {
-            get { return routeFailedMessage; }
-            set
-            {
-                ManagementDatabase.SetRouteFailedMessage(connectionString, name, false, value);
-                routeFailedMessage = value;
-            }
         }
     }
 

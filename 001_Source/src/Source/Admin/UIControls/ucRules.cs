@@ -10,17 +10,10 @@ namespace Admin.UIControls
     /// <summary>
     /// Pages through the rules; adds, edits, deletes, enables, disables, exports and imports them.
     /// </summary>
-    public class ucRules : UserControl
+    public class ucRules : ucPagedList
     {
-        private readonly PagingControl pager = new PagingControl();
-        private readonly FlowLayoutPanel buttons = new FlowLayoutPanel();
-
         public ucRules()
         {
-            pager.Name = "pager";
-            pager.Dock = DockStyle.Fill;
-            buttons.Dock = DockStyle.Top;
-            buttons.Height = 32;
             AddButton("btnAdd", "Add", delegate { EditRule(null); });
             AddButton("btnEdit", "Edit", delegate
             {
@@ -36,7 +29,7 @@ namespace Admin.UIControls
                 if (MessageBox.Show(AdminUIConstants.DeleteAllRules, AdminUIConstants.ConfirmAction, MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     AdminUIController.Instance.DeleteAllRules();
-                    pager.Init(new RulesGridDataProvider());
+                    Reload();
                 }
             });
             AddButton("btnEnable", "Enable", delegate { WithSelected(AdminUIController.Instance.EnableRule); });
@@ -58,32 +51,10 @@ namespace Admin.UIControls
                     if (dialog.ShowDialog() == DialogResult.OK)
                     {
                         AdminUIController.Instance.ImportRules(dialog.FileName);
-                        pager.Init(new RulesGridDataProvider());
+                        Reload();
                     }
                 }
             });
-            Controls.Add(pager);
-            Controls.Add(buttons);
-        }
-
-        private void AddButton(string name, string text, EventHandler click)
-        {
-            Button button = new Button();
-            button.Name = name;
-            button.Text = text;
-            button.AutoSize = true;
-            button.Click += click;
-            buttons.Controls.Add(button);
-        }
-
-        private void WithSelected(Action<string> action)
-        {
-            DBActionsDBAction rule = pager.SelectedItem as DBActionsDBAction;
-            if (rule != null)
-            {
-                action(rule.ActionID);
-                pager.RefreshPage();
-            }
         }
 
         /// <summary>
@@ -98,7 +69,7 @@ namespace Admin.UIControls
                     if (rule == null)
                     {
                         AdminUIController.Instance.InsertRule(form.Rule);
-                        pager.Init(new RulesGridDataProvider());
+                        Reload();
                     }
                     else
                     {
@@ -109,13 +80,14 @@ namespace Admin.UIControls
             }
         }
 
-        protected override void OnVisibleChanged(EventArgs e)
+        protected override IPagingDataSource NewDataSource()
         {
-            base.OnVisibleChanged(e);
-            if (Visible && !DesignMode)
-            {
-                pager.Init(new RulesGridDataProvider());
-            }
+            return new RulesGridDataProvider();
+        }
+
+        protected override string IdOf(object item)
+        {
+            return ((DBActionsDBAction)item).ActionID;
         }
     }
 }

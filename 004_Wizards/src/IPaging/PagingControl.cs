@@ -155,7 +155,9 @@ namespace BririMex.DeskTop.UIControls
 		private void ShowPage(object[] page)
 		{
 			items = page ?? new object[0];
-			grid.DataSource = items;
+			Array rows = Array.CreateInstance(items.Length > 0 ? items[0].GetType() : items.GetType().GetElementType(), items.Length);
+			Array.Copy(items, rows, items.Length);
+			grid.DataSource = rows;
 			showing = true;
 			pageSize.Value = Math.Max(pageSize.Minimum, Math.Min(pageSize.Maximum, dataSource.PageRecords));
 			showing = false;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using BririMex.DeskTop.UIControls;
 using Xunit;
 
@@ -8,8 +9,15 @@ namespace BTGErrorHandler.Tests.Admin
 {
     public class PagingControlTests
     {
+        public class Row
+        {
+            public int Number { get; set; }
+
+            public override string ToString() { return Number.ToString(); }
+        }
+
         /// <summary>
-        /// Pages of the numbers 1..count; refuses CurrentPage's setter as both providers do; logs each call.
+        /// Pages (plain object[]) of the rows 1..count; refuses CurrentPage's setter as both providers do; logs each call.
         /// </summary>
         private class Pages : IPagingDataSource
         {
@@ -27,7 +35,7 @@ namespace BTGErrorHandler.Tests.Admin
             {
                 Calls.Add(call);
                 page = number;
-                return Enumerable.Range(1, Count).Skip((number - 1) * size).Take(size).Cast<object>().ToArray();
+                return Enumerable.Range(1, Count).Skip((number - 1) * size).Take(size).Select(n => (object)new Row { Number = n }).ToArray();
             }
 
             public void Init() { Calls.Add("Init"); }
@@ -81,6 +89,21 @@ namespace BTGErrorHandler.Tests.Admin
             pager.RefreshPage();
             Assert.Equal("Page 1 of 2: 1,2", Shown(pager));
             Assert.Equal("Init Start Init Start", string.Join(" ", pages.Calls));
+        }
+
+        [Fact]
+        public void TheGridShowsTheRowsOfPlainObjectPages()
+        {
+            using (Form form = new Form())
+            {
+                PagingControl pager = new PagingControl();
+                form.Controls.Add(pager);
+                form.Show();
+                pager.Init(new Pages { Count = 3 });
+                DataGridView grid = pager.Controls.OfType<DataGridView>().Single();
+                Assert.Equal("Number", grid.Columns.Cast<DataGridViewColumn>().Single().DataPropertyName);
+                Assert.Equal(new object[] { 1, 2 }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+            }
         }
     }
 }

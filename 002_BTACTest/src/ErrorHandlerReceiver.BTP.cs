@@ -1504,7 +1504,7 @@ namespace BririMex.SylaZo.ErrorHandler {
                     }
                     return Microsoft.XLANGs.Core.StopConditions.InBreakpoint;
                 case 34:
-                    __ErrorHandlerReceiver_1_refForProp.__TheError.Error.ArchivePath = __ErrorHandlerReceiver_1_refForProp.__Cnfg.ArchivePath + "\\" + ((string)(__ErrorHandlerReceiver_1_refForProp.__ErrorMsg.GetPropertyValueThrows(typeof(BTS.MessageID)))) + ".bad";
+                    __ErrorHandlerReceiver_1_refForProp.__TheError.Error.ArchivePath = System.IO.Path.Combine(__ErrorHandlerReceiver_1_refForProp.__Cnfg.ArchivePath, ((string)(__ErrorHandlerReceiver_1_refForProp.__ErrorMsg.GetPropertyValueThrows(typeof(BTS.MessageID)))) + ".bad");
                     if ((__ErrorHandlerReceiver_1_refForProp != null)) {
                         __ErrorHandlerReceiver_1_refForProp.__Cnfg = null;
                     }

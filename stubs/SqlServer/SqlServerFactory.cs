@@ -48,7 +48,8 @@ namespace SqlServerStandIn
     public sealed class SqlServerConnection : DbConnection
     {
         /// <summary>
-        /// appSettings key: folder of the database files (relative to the application base); default the application base.
+        /// appSettings key: folder of the database files (relative to the application base); without it, one folder of
+        /// the user's local application data that every program on the machine shares, as they share one server.
         /// </summary>
         public static readonly string DataDirectorySetting = "SqlServerStandInDataDirectory";
 
@@ -119,7 +120,9 @@ namespace SqlServerStandIn
             get
             {
                 string dir = ConfigurationManager.AppSettings[DataDirectorySetting];
-                dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, string.IsNullOrEmpty(dir) ? "." : dir);
+                dir = string.IsNullOrEmpty(dir)
+                    ? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "SqlServerStandIn")
+                    : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dir);
                 string name = database.ToLowerInvariant();
                 foreach (char c in Path.GetInvalidFileNameChars())
                 {

@@ -13,6 +13,7 @@ using ErrorsDBError = BririMex.SylaZo.ErrorHandler.Logic.ErrorsDBError;
 using Microsoft.BizTalk.XLANGs.BTXEngine;
 using Microsoft.XLANGs.BaseTypes;
 using Microsoft.XLANGs.Core;
+using SqlServerStandIn;
 using Xunit;
 
 namespace BTGErrorHandler.Tests.BizTalk
@@ -165,7 +166,7 @@ namespace BTGErrorHandler.Tests.BizTalk
 
         /// <summary>
         /// Points the host's configuration at a .btg for the database and archive folder, as the Administrator's
-        /// settings do, and runs BTSNTSvc.exe.
+        /// settings do, and at the tests' database files, and runs BTSNTSvc.exe.
         /// </summary>
         private static string Host(ErrorsDatabase db, string archive, params string[] args)
         {
@@ -177,6 +178,8 @@ namespace BTGErrorHandler.Tests.BizTalk
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BTSNTSvc.exe");
             Configuration config = ConfigurationManager.OpenExeConfiguration(exe);
             config.AppSettings.Settings[BTGErrorHandlerConstants.ConfigPath].Value = btg;
+            config.AppSettings.Settings.Remove(SqlServerConnection.DataDirectorySetting);
+            config.AppSettings.Settings.Add(SqlServerConnection.DataDirectorySetting, ConfigurationManager.AppSettings[SqlServerConnection.DataDirectorySetting]);
             config.Save();
             ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + exe + "\" \"" + string.Join("\" \"", args) + "\"");
             start.UseShellExecute = false;

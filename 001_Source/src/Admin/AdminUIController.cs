@@ -25,12 +25,13 @@ namespace Admin.Logic
       try
       {
         cnfg = BTGErrorHandlerConfiguration.FileDeserialize(AdminUIConstants.ConfigFilePath);
-        db = new DBManager(cnfg.DatabaseConnectionString);
       }
       catch (Exception ex)
       {
+        ExceptionManager.Publish(ex);
         cnfg = new BTGErrorHandlerConfiguration();
       }
+      db = new DBManager(cnfg.DatabaseConnectionString);
       try
       {
         List<GT_BTSGroup> btgroups = GT_BTSGroup.GetGroups();
@@ -96,6 +97,8 @@ namespace Admin.Logic
       }
       catch (Exception ex)
       {
+        ExceptionManager.Publish(ex);
+        throw;
       }
     }
 
@@ -218,7 +221,8 @@ namespace Admin.Logic
       }
       catch (Exception ex)
       {
-
+        ExceptionManager.Publish(ex);
+        throw;
       }
     }
 
@@ -240,6 +244,8 @@ namespace Admin.Logic
       }
       catch (Exception ex)
       {
+        ExceptionManager.Publish(ex);
+        throw;
       }
     }
     public void EnableRule(string id)

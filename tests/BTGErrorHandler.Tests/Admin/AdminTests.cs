@@ -9,6 +9,7 @@ using Admin.Logic;
 using Admin.UIControls;
 using BririMex.DeskTop.UIControls;
 using BririMex.SylaZo.ErrorHandler.Logic;
+using Microsoft.Win32;
 using Xunit;
 
 namespace BTGErrorHandler.Tests.Admin
@@ -89,6 +90,12 @@ namespace BTGErrorHandler.Tests.Admin
                 Assert.Equal("Page 1 of 2: E1,E2,E3", Errors(pager));
                 pager.MoveLast();
                 Assert.Equal("Page 2 of 2: E4,E5,E6", Errors(pager));
+                ErrorGridDataProvider errors = new ErrorGridDataProvider();
+                errors.Init();
+                errors.UpdatePageRecords(3);
+                errors.GetLastPage();
+                errors.UpdatePageRecords(2);
+                Assert.Equal(1, errors.CurrentPage);
 
                 Select(Grid(screen), 1);
                 Click(screen, "btnMarkHandled");
@@ -131,6 +138,12 @@ namespace BTGErrorHandler.Tests.Admin
                 PagingControl pager = Find<PagingControl>(screen, "pager");
                 pager.ChangePageSize(1);
                 Assert.Equal("Page 1 of 2", pager.PageText);
+                RulesGridDataProvider rules = new RulesGridDataProvider();
+                rules.Init();
+                rules.UpdatePageRecords(1);
+                rules.GetLastPage();
+                rules.UpdatePageRecords(10);
+                Assert.Equal(1, rules.CurrentPage);
                 pager.ChangePageSize(10);
                 mail = pager.Items.Cast<DBActionsDBAction>().Single(a => a.ActionEnum == (short)actionEnum.SendEmail);
                 using (RuleForm edit = new RuleForm(mail))
@@ -156,6 +169,9 @@ namespace BTGErrorHandler.Tests.Admin
             controller.DeleteRule(mail.ActionID);
             Assert.Equal(1, controller.GetActionsCount());
             controller.ImportRules(file);
+            Assert.ThrowsAny<IOException>(() => controller.ExportRules(Path.Combine(file, "rules.xml")));
+            File.WriteAllText(file, "not rules");
+            Assert.ThrowsAny<Exception>(() => controller.ImportRules(file));
             File.Delete(file);
             Assert.Equal(new[] { "", "", "Orders" }, controller.GetRules().Select(a => a.Value).OrderBy(v => v));
             controller.DeleteAllRules();
@@ -194,6 +210,17 @@ namespace BTGErrorHandler.Tests.Admin
             Assert.Equal(new object[] { setup.Database.ConnectionString, "Admin Group", archive, 12 },
                 new object[] { next.Cnfg.DatabaseConnectionString, next.Cnfg.HostName, next.Cnfg.ArchivePath, next.Cnfg.RetentiondPriod });
             Assert.Contains(AdminUIConstants.ConfigFilePath, File.ReadAllText(setup.BizTalkPath + AdminUIConstants.BTSConfigFileName + ".config"));
+
+            Registry.LocalMachine.DeleteSubKeyTree(AdminUIConstants.BTSConfigRegKey);
+            Assert.ThrowsAny<Exception>(() => controller.UpdateConfigurtaions());
+            Registry.LocalMachine.CreateSubKey(AdminUIConstants.BTSConfigRegKey).SetValue(AdminUIConstants.BTSConfigRegVal, setup.BizTalkPath);
+
+            FieldInfo path = typeof(AdminUIConstants).GetField("ConfigFilePath");
+            string saved = AdminUIConstants.ConfigFilePath;
+            path.SetValue(null, saved + ".missing");
+            AdminUIController unset = (AdminUIController)Activator.CreateInstance(typeof(AdminUIController), true);
+            path.SetValue(null, saved);
+            Assert.IsNotType<NullReferenceException>(Record.Exception(() => unset.GetErrorsCount()));
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Management;
 using Microsoft.BizTalk.ExplorerOM;
+using BririMex.FrameWork.ExceptionManagement;
 
 
 namespace BririMex.SylaZo.ErrorHandler.Logic
@@ -60,8 +61,9 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
                 Cat.ConnectionString = myconnstr;
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ExceptionManager.Publish(ex);
             }
         }
         #region Data Members

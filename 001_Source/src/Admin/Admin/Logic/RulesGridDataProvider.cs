@@ -137,6 +137,7 @@ namespace Admin.Logic
                 this.pagesNo = (int)Decimal.Ceiling((decimal)this.recordsCount / pageRecords);
                 string query = String.Format(startPaqeQuery, pageRecords);
                 actns = AdminUIController.Instance.ExecuteActionsQuery(query);
+                currentPage = 1;
             }
             if (actns != null)
             {

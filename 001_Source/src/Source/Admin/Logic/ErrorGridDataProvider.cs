@@ -172,6 +172,7 @@ namespace Admin.Logic
                 string strQuery = string.Format(startPaqeQuery,pageRecords);
             
                 errs = AdminUIController.Instance.ExecuteErrorsQuery(strQuery);
+                currentPage = 1;
             
             }
             if (errs != null)

@@ -242,6 +242,6 @@ namespace Admin
         private BTSGear_ErrorHandlerDataSet BTSGear_ErrorHandlerDataSet;
         private Admin.BTSGear_ErrorHandlerDataSetTableAdapters.BTG_ErrorHandler_ErrorsTableTableAdapter BTG_ErrorHandler_ErrorsTableTableAdapter;
         private ErrorHandlingsDataSet handlingsDataSet;
-        private Admin.ErrorHandlingsDataSetTableAdapters.BTG_ErrorHandler_ErrorHandlingsTableAdapter BTG_ErrorHandler_ErrorHandlingsDataTable;
+        private Admin.ErrorHandlingsDataSetTableAdapters.BTG_ErrorHandler_ErrorHandlingsTableAdapter BTG_ErrorHandler_ErrorHandlingsTableAdapter;
     }
 }

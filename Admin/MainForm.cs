@@ -22,14 +22,14 @@ namespace Admin
             handlingsDataSet = new ErrorHandlingsDataSet();
 
             reportViewer.LocalReport.SubreportProcessing += new SubreportProcessingEventHandler(LocalReport_SubreportProcessing);
-            BTG_ErrorHandler_ErrorHandlingsDataTable = new Admin.ErrorHandlingsDataSetTableAdapters.BTG_ErrorHandler_ErrorHandlingsTableAdapter();
-            BTG_ErrorHandler_ErrorHandlingsDataTable.ClearBeforeFill = true;
+            BTG_ErrorHandler_ErrorHandlingsTableAdapter = new Admin.ErrorHandlingsDataSetTableAdapters.BTG_ErrorHandler_ErrorHandlingsTableAdapter();
+            BTG_ErrorHandler_ErrorHandlingsTableAdapter.ClearBeforeFill = true;
         }
 
         void LocalReport_SubreportProcessing(object sender, SubreportProcessingEventArgs e)
         {
             string sSQL = "SELECT     DateTimeStamp, ErrorRoutingFailureID, ActionID, ActionEnum, ActionClass FROM BTG_ErrorHandler_ErrorHandlings where ErrorRoutingFailureID = @ErrorRoutingFailureID";
-            IDbCommand cmd = BTG_ErrorHandler_ErrorHandlingsDataTable.CommandCollection[0];
+            IDbCommand cmd = BTG_ErrorHandler_ErrorHandlingsTableAdapter.CommandCollection[0];
             cmd.CommandText = sSQL;
             cmd.Parameters.Clear();
             IDbDataParameter prm = cmd.CreateParameter();
@@ -37,7 +37,7 @@ namespace Admin
             prm.Value = (object)e.Parameters[0].Values[0] ?? DBNull.Value;
             cmd.Parameters.Add(prm);
             
-            BTG_ErrorHandler_ErrorHandlingsDataTable.Fill(handlingsDataSet.BTG_ErrorHandler_ErrorHandlings);
+            BTG_ErrorHandler_ErrorHandlingsTableAdapter.Fill(handlingsDataSet.BTG_ErrorHandler_ErrorHandlings);
             ReportDataSource rds = new ReportDataSource();
             BindingSource bds = new BindingSource();
             bds.DataMember = "BTG_ErrorHandler_ErrorHandlings";
@@ -133,7 +133,7 @@ namespace Admin
         {
             HideAll();
 
-            BTG_ErrorHandler_ErrorHandlingsDataTable.Connection.ConnectionString = AdminUIController.Instance.Cnfg.DatabaseConnectionString;
+            BTG_ErrorHandler_ErrorHandlingsTableAdapter.Connection.ConnectionString = AdminUIController.Instance.Cnfg.DatabaseConnectionString;
             BTG_ErrorHandler_ErrorsTableTableAdapter.Connection.ConnectionString = AdminUIController.Instance.Cnfg.DatabaseConnectionString;
             BTG_ErrorHandler_ErrorsTableTableAdapter.Fill(this.BTSGear_ErrorHandlerDataSet.BTG_ErrorHandler_ErrorsTable);
             reportViewer.RefreshReport();
@@ -143,7 +143,7 @@ namespace Admin
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            HelperMethods.End(); ;
+            HelperMethods.End();
         }
     }
 }

@@ -19,13 +19,11 @@ namespace BririMex.FrameWork.InterOP
             prop.Value = true;
             cn.ConnectionString = connectionstring;
 
-            sl = new MSDASC.DataLinks();
-
             object pvarObjAsAdo = cn;
 
             if (sl.PromptEdit(ref pvarObjAsAdo))
             {
-                result = cn.ConnectionString.ToString();
+                result = cn.ConnectionString;
             }
 
             result = result.Replace("Provider=SQLOLEDB.1;", string.Empty);
@@ -51,13 +49,11 @@ namespace BririMex.FrameWork.InterOP
             prop.Value = true;
             cn.ConnectionString = result;
 
-            sl = new MSDASC.DataLinks();
-
             object pvarObjAsAdo = cn;
 
             if (sl.PromptEdit(ref pvarObjAsAdo))
             {
-                result = cn.ConnectionString.ToString();
+                result = cn.ConnectionString;
             }
 
             result = result.Replace("Provider=SQLOLEDB.1;", string.Empty);

@@ -10,8 +10,8 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
         /// <summary>
         /// Search string for Connection String
         /// </summary>
-        public static readonly string BizTalkSearrchStr1 = @"root\MicrosoftBizTalkServer";
-        public static readonly string BizTalkSelectStr1 = @"Select * from MSBTS_GroupSetting";
+        public static readonly string BizTalkWmiScope = @"root\MicrosoftBizTalkServer";
+        public static readonly string BizTalkGroupSettingQuery = @"Select * from MSBTS_GroupSetting";
 
         
         public BTGErrorHandlerConstants()

@@ -10,7 +10,7 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
     public class DBManager
     {
         #region StoredProcedureNames
-        private static readonly string StdProcInsertErrror = "BTGEH_InsertError";
+        private static readonly string StdProcInsertError = "BTGEH_InsertError";
         private static readonly string StdProcGetAllError = "BTGEH_GetAllErrors";
         private static readonly string StdProcDeleteError = "BTGEH_DeleteError";
         private static readonly string StdProcGetOldError = "BTGEH_GetOldErrors";
@@ -164,8 +164,7 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
         /// <returns>retuns the integer value indicating the number of errors affected</returns>
         public int GetErrorsCount()
         {
-            int itmp = (int)SqlHelper.ExecuteScalar(ConnectionString, CommandType.Text, ErrorCountCommand);
-            return itmp;
+            return (int)SqlHelper.ExecuteScalar(ConnectionString, CommandType.Text, ErrorCountCommand);
         }
         /// <summary>
         /// Executes the specified query as string, only "select *" are supported.
@@ -321,8 +320,7 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
         /// <returns>retuns the integer value indicating the number of actions</returns>
         public int GetActionsCount()
         {
-            int itmp = (int)SqlHelper.ExecuteScalar(connectionString, CommandType.Text, ActionsCountCommand);
-            return itmp;
+            return (int)SqlHelper.ExecuteScalar(connectionString, CommandType.Text, ActionsCountCommand);
         }
 
 

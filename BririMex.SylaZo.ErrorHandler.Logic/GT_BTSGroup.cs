@@ -14,7 +14,7 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
         public static readonly string usrconnectionstring = "SERVER={0};DATABASE={1};User Id={2};Password={3}";
         #endregion
         #region Properties Names
-        public static readonly string PNNBamDBName = "BamDBName";
+        public static readonly string PNBamDBName = "BamDBName";
         public static readonly string PNBamDBServerName = "BamDBServerName";
         public static readonly string PNBizTalkAdministratorGroup = "BizTalkAdministratorGroup";
         public static readonly string PNCaption = "Caption";
@@ -47,12 +47,9 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
         {
             try
             {
-                string bizTalkDbServer = MgmtDbServerName;
-                string bizTalkManagementDb = MgmtDbName;
-
                 string myconnstr = GetConnectionString(
-                        bizTalkDbServer,
-                        bizTalkManagementDb,
+                        MgmtDbServerName,
+                        MgmtDbName,
                         true,
                         string.Empty,
                         string.Empty);
@@ -80,7 +77,7 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
             }
             return ret;
         }
-        public List<string>GetRececivePortsList()
+        public List<string>GetReceivePortsList()
         {
             List<string> ret = new List<string>(Cat.ReceivePorts.Count);
             foreach (ReceivePort rp in Cat.ReceivePorts)
@@ -128,8 +125,8 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
             try
             {
                 ManagementObjectSearcher mos = new ManagementObjectSearcher(
-                                            Logic.BTGErrorHandlerConstants.BizTalkSearrchStr1,
-                                            Logic.BTGErrorHandlerConstants.BizTalkSelectStr1);
+                                            BTGErrorHandlerConstants.BizTalkWmiScope,
+                                            BTGErrorHandlerConstants.BizTalkGroupSettingQuery);
                 foreach (ManagementObject btsrvr in mos.Get())
                 {
                     GT_BTSGroup newGroup = new GT_BTSGroup(btsrvr);
@@ -147,11 +144,11 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
         {
             get
             {
-                return GetProperty(PNNBamDBName);
+                return GetProperty(PNBamDBName);
             }
             set
             {
-                SetProperty(PNNBamDBName, value);
+                SetProperty(PNBamDBName, value);
             }
         }
         public string BamDBServerName

@@ -328,7 +328,7 @@ namespace Admin.Logic
 
     public List<string> GetReceivePortsList()
     {
-      return btgroup.GetRececivePortsList();
+      return btgroup.GetReceivePortsList();
     }
 
     public List<string> GetErrorTypesList()

@@ -6,7 +6,7 @@ namespace Admin.Logic
 {
     class RulesGridDataProvider : IPagingDataSource
     {
-        private readonly string startPaqeQuery = "select  top {0} 1 As Tag,NULL as Parent,ActionID as [DBAction!1!ActionID],ActionEnum as [DBAction!1!ActionEnum],FieldID as [DBAction!1!FieldID],OperationEnum as [DBAction!1!OperationEnum],isnull( [Value] , '' ) as [DBAction!1!Value],isnull(  [ActionClass] , '' ) as [DBAction!1!ActionClass],[Enabled] as [DBAction!1!Enabled] from BTG_ErrorHandler_ActionsTable order by [DBAction!1!ActionID] for XML Explicit,type;";
+        private readonly string startPageQuery = "select  top {0} 1 As Tag,NULL as Parent,ActionID as [DBAction!1!ActionID],ActionEnum as [DBAction!1!ActionEnum],FieldID as [DBAction!1!FieldID],OperationEnum as [DBAction!1!OperationEnum],isnull( [Value] , '' ) as [DBAction!1!Value],isnull(  [ActionClass] , '' ) as [DBAction!1!ActionClass],[Enabled] as [DBAction!1!Enabled] from BTG_ErrorHandler_ActionsTable order by [DBAction!1!ActionID] for XML Explicit,type;";
         private readonly string nextPageQuery = "select  top {0} 1 As Tag,NULL as Parent,ActionID as [DBAction!1!ActionID],ActionEnum as [DBAction!1!ActionEnum],FieldID as [DBAction!1!FieldID],OperationEnum as [DBAction!1!OperationEnum],isnull( [Value] , '' ) as [DBAction!1!Value],isnull(  [ActionClass] , '' ) as [DBAction!1!ActionClass],[Enabled] as [DBAction!1!Enabled] from BTG_ErrorHandler_ActionsTable WHERE ActionID > '{1}' order by [DBAction!1!ActionID] for XML Explicit,type;";
         private readonly string prevPageQuery = "select  1 As Tag, NULL as Parent,ActionID as [DBAction!1!ActionID],ActionEnum as [DBAction!1!ActionEnum],FieldID as [DBAction!1!FieldID],OperationEnum as [DBAction!1!OperationEnum],isnull( [Value] , '' ) as [DBAction!1!Value],isnull(  [ActionClass] , '' ) as [DBAction!1!ActionClass],[Enabled] as [DBAction!1!Enabled] from (select  top {0} ActionID,ActionEnum ,FieldID,OperationEnum,[Value],[ActionClass],[Enabled] from BTG_ErrorHandler_ActionsTable WHERE ActionID < '{1}' order by ActionID desc) as t  order by [DBAction!1!ActionID] for XML Explicit,type;";
         private readonly string lastPageQuery = "select  top {0} 1 As Tag,NULL as Parent,ActionID as [DBAction!1!ActionID],ActionEnum as [DBAction!1!ActionEnum],FieldID as [DBAction!1!FieldID],OperationEnum as [DBAction!1!OperationEnum],isnull( [Value] , '' ) as [DBAction!1!Value],isnull(  [ActionClass] , '' ) as [DBAction!1!ActionClass],[Enabled] as [DBAction!1!Enabled] from (select  top {0} ActionID,ActionEnum ,FieldID,OperationEnum,[Value],[ActionClass],[Enabled] from BTG_ErrorHandler_ActionsTable order by ActionID desc) as t  order by [DBAction!1!ActionID] for XML Explicit,type;";
@@ -67,7 +67,7 @@ namespace Admin.Logic
         {
             object[] results = null;
 
-            string query = String.Format(startPaqeQuery, pageRecords);
+            string query = String.Format(startPageQuery, pageRecords);
             actns = AdminUIController.Instance.ExecuteActionsQuery(query);
 
             if (actns != null)
@@ -135,7 +135,7 @@ namespace Admin.Logic
             {
                 this.pageRecords = pageRecords;
                 this.pagesNo = (int)Decimal.Ceiling((decimal)this.recordsCount / pageRecords);
-                string query = String.Format(startPaqeQuery, pageRecords);
+                string query = String.Format(startPageQuery, pageRecords);
                 actns = AdminUIController.Instance.ExecuteActionsQuery(query);
                 currentPage = 1;
             }

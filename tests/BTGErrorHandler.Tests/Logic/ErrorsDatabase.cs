@@ -8,7 +8,7 @@ using SqlServerStandIn;
 namespace BTGErrorHandler.Tests.Logic
 {
     /// <summary>
-    /// A new database made from 003's script through SqlHelper (App.config points it at the SQL Server stand-in).
+    /// A new database made from the logic library's script through SqlHelper (App.config points it at the SQL Server stand-in).
     /// </summary>
     internal sealed class ErrorsDatabase : IDisposable
     {

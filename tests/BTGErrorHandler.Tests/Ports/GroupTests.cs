@@ -51,7 +51,7 @@ namespace BTGErrorHandler.Tests.Ports
                 "INSERT INTO Ports (Name, IsSend, RouteFailedMessage) VALUES (N'Orders', 1, 0), (N'Invoices', 1, 1), (N'Orders', 0, 1), (N'Invoices', 0, 0)");
             GT_BTSGroup group = GT_BTSGroup.GetGroups()[0];
             Assert.Equal(new[] { "Invoices", "Orders" }, group.GetSendPortsList());
-            Assert.Equal(new[] { "Invoices", "Orders" }, group.GetRececivePortsList());
+            Assert.Equal(new[] { "Invoices", "Orders" }, group.GetReceivePortsList());
 
             group.GetSendPorts()[1].EnableRouting();
             group.GetReceivePorts()[1].DisableRouting();

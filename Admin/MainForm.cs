@@ -50,8 +50,10 @@ namespace Admin
 
         private void tsmfile_settings_Click(object sender, EventArgs e)
         {
-            SettingsForm sf = new SettingsForm();
-            sf.ShowDialog();
+            using (SettingsForm sf = new SettingsForm())
+            {
+                sf.ShowDialog();
+            }
         }
 
         private void tsmview_errorsList_Click(object sender, EventArgs e)
@@ -67,8 +69,10 @@ namespace Admin
 
         private void tsbSettings_Click(object sender, EventArgs e)
         {
-            SettingsForm sf = new SettingsForm();
-            sf.ShowDialog();
+            using (SettingsForm sf = new SettingsForm())
+            {
+                sf.ShowDialog();
+            }
         }
 
         private void tsbExit_Click(object sender, EventArgs e)

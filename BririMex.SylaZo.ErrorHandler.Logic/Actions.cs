@@ -98,8 +98,8 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
                 {
                     FileInfo finfo = new FileInfo(sourceFile);
                     string destFile = Path.Combine(baseaction.Address, finfo.Name);
-                    err.ArchivePath = destFile;
                     System.IO.File.Copy(sourceFile, destFile);
+                    err.ArchivePath = destFile;
                 }
                 else
                 {
@@ -208,15 +208,17 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
                     {
                         mail.Attachments.Add(new Attachment(err.ArchivePath));
                     }
-                    SmtpClient client = new SmtpClient();
-                    // Mono's SmtpClient reads only the network part of mailSettings: apply a pickup directory (relative to the program) here.
-                    SmtpSection smtp = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
-                    if (smtp != null && smtp.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                    using (SmtpClient client = new SmtpClient())
                     {
-                        client.DeliveryMethod = smtp.DeliveryMethod;
-                        client.PickupDirectoryLocation = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, smtp.SpecifiedPickupDirectory.PickupDirectoryLocation);
+                        // Mono's SmtpClient reads only the network part of mailSettings: apply a pickup directory (relative to the program) here.
+                        SmtpSection smtp = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+                        if (smtp != null && smtp.DeliveryMethod == SmtpDeliveryMethod.SpecifiedPickupDirectory)
+                        {
+                            client.DeliveryMethod = smtp.DeliveryMethod;
+                            client.PickupDirectoryLocation = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, smtp.SpecifiedPickupDirectory.PickupDirectoryLocation);
+                        }
+                        client.Send(mail);
                     }
-                    client.Send(mail);
                 }
             }
             catch (Exception ex)

@@ -124,17 +124,22 @@ namespace BririMex.SylaZo.ErrorHandler.Logic
             List<GT_BTSGroup> ret = new List<GT_BTSGroup>();
             try
             {
-                ManagementObjectSearcher mos = new ManagementObjectSearcher(
+                using (ManagementObjectSearcher mos = new ManagementObjectSearcher(
                                             BTGErrorHandlerConstants.BizTalkWmiScope,
-                                            BTGErrorHandlerConstants.BizTalkGroupSettingQuery);
-                foreach (ManagementObject btsrvr in mos.Get())
+                                            BTGErrorHandlerConstants.BizTalkGroupSettingQuery))
+                using (ManagementObjectCollection groups = mos.Get())
                 {
-                    GT_BTSGroup newGroup = new GT_BTSGroup(btsrvr);
-                    ret.Add(newGroup);
+                    foreach (ManagementObject btsrvr in groups)
+                    {
+                        GT_BTSGroup newGroup = new GT_BTSGroup(btsrvr);
+                        ret.Add(newGroup);
+                    }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ExceptionManager.Publish(ex);
+                throw;
             }
             return ret;
         }

@@ -56,6 +56,7 @@ namespace Admin.Logic
       }
       catch (Exception ex)
       {
+        ExceptionManager.Publish(ex);
       }
 
     }
@@ -80,6 +81,7 @@ namespace Admin.Logic
       {
         RegistryKey rk = Registry.LocalMachine.OpenSubKey(AdminUIConstants.BTSConfigRegKey);
         string ssoPath = (rk.GetValue(AdminUIConstants.BTSConfigRegVal)) + AdminUIConstants.BTSConfigFileName;
+        rk.Close();
         Configuration config = ConfigurationManager.OpenExeConfiguration(ssoPath);
         AppSettingsSection appSettings = config.AppSettings;
         if (appSettings == null)
@@ -115,6 +117,8 @@ namespace Admin.Logic
       }
       catch (Exception ex)
       {
+        ExceptionManager.Publish(ex);
+        throw;
       }
       return dBErrorsDBErrors;
     }
@@ -213,9 +217,10 @@ namespace Admin.Logic
             File.Delete(fileName);
           }
 
-          StreamWriter sw = new StreamWriter(fileName, false);
-          sw.WriteLine(actions.Serialize(actions));
-          sw.Close();
+          using (StreamWriter sw = new StreamWriter(fileName, false))
+          {
+            sw.WriteLine(actions.Serialize(actions));
+          }
 
         }
       }
@@ -232,9 +237,11 @@ namespace Admin.Logic
       {
 
         DBActions actions = new DBActions();
-        StreamReader sr = new StreamReader(fileName);
-        string text = sr.ReadToEnd();
-        sr.Close();
+        string text;
+        using (StreamReader sr = new StreamReader(fileName))
+        {
+          text = sr.ReadToEnd();
+        }
         actions = actions.Deserialize(text);
 
         foreach (DBActionsDBAction item in actions.Items)
@@ -289,7 +296,8 @@ namespace Admin.Logic
       }
       catch (Exception ex)
       {
-
+        ExceptionManager.Publish(ex);
+        throw;
       }
 
       return actions;

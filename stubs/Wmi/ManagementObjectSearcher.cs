@@ -12,7 +12,7 @@ using System.Xml.Linq;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         public static readonly string RepositorySetting = "WmiRepositoryFile";
         private static readonly Regex SelectAll = new Regex(@"^\s*select\s+\*\s+from\s+(\w+)\s*$", RegexOptions.IgnoreCase);
@@ -44,6 +44,11 @@ namespace System.Management
             return new ManagementObjectCollection(found);
         }
 
+        public void Dispose()
+        {
+            // the repository file is read and closed by each Get: nothing is held open
+        }
+
         internal static string RepositoryPath()
         {
             string file = ConfigurationManager.AppSettings[RepositorySetting];
@@ -66,7 +71,7 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : IEnumerable
+    public class ManagementObjectCollection : IEnumerable, IDisposable
     {
         private readonly List<ManagementObject> instances;
 
@@ -78,6 +83,11 @@ namespace System.Management
         public IEnumerator GetEnumerator()
         {
             return instances.GetEnumerator();
+        }
+
+        public void Dispose()
+        {
+            instances.Clear();
         }
     }
 }

@@ -31,6 +31,9 @@ namespace BTGErrorHandler.Tests.Actions
 
             Assert.Equal(Path.Combine(folder, "msg.xml"), error.ArchivePath);
             Assert.Equal("<Order>42</Order>", File.ReadAllText(error.ArchivePath));
+            ErrorsDBError again = RuleMatcherTests.Error(archive);
+            action.Execute(again); // the copy is already there
+            Assert.Equal(archive, again.ArchivePath);
         }
 
         [Fact]

@@ -42,6 +42,8 @@ namespace BTGErrorHandler.Tests.Ports
             Assert.Equal("db2", groups[1].MgmtDbServerName);
             Assert.Equal("Mgmt2", groups[1].MgmtDbName);
             Assert.Equal(connectionString, groups[0].Cat.ConnectionString);
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["WmiRepositoryFile"]), "<WmiRepository />");
+            Assert.Throws<InvalidOperationException>(() => GT_BTSGroup.GetGroups());
         }
 
         [Fact]

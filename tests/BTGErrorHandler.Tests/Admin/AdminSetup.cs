@@ -29,6 +29,7 @@ namespace BTGErrorHandler.Tests.Admin
     {
         internal readonly ErrorsDatabase Database = new ErrorsDatabase();
         public readonly string BizTalkPath;
+        public readonly string WmiRepository = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["WmiRepositoryFile"]);
         private readonly string mgmtConnectionString;
 
         public AdminSetup()
@@ -38,7 +39,7 @@ namespace BTGErrorHandler.Tests.Admin
             mgmtConnectionString = GT_BTSGroup.GetConnectionString("localhost", mgmtDb, true, string.Empty, string.Empty);
             SqlHelper.ExecuteScalar(mgmtConnectionString, CommandType.Text, "CREATE TABLE Ports (Name nvarchar(256) NOT NULL, IsSend bit NOT NULL, RouteFailedMessage bit NOT NULL); " +
                 "INSERT INTO Ports (Name, IsSend, RouteFailedMessage) VALUES (N'Orders', 1, 0), (N'Invoices', 1, 1), (N'Orders', 0, 1), (N'Invoices', 0, 0)");
-            File.WriteAllText(Path.Combine(dir, ConfigurationManager.AppSettings["WmiRepositoryFile"]),
+            File.WriteAllText(WmiRepository,
                 "<WmiRepository><Namespace Path='root\\MicrosoftBizTalkServer'><MSBTS_GroupSetting Name='Admin Group' MgmtDbServerName='localhost' MgmtDbName='" + mgmtDb + "' /></Namespace></WmiRepository>");
 
             // the program's folder is the test host's: keep the settings file beside the tests instead

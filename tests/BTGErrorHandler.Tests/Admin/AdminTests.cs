@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -220,15 +219,14 @@ namespace BTGErrorHandler.Tests.Admin
             FieldInfo path = typeof(AdminUIConstants).GetField("ConfigFilePath");
             string saved = AdminUIConstants.ConfigFilePath;
             path.SetValue(null, saved + ".missing");
-            string repository = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["WmiRepositoryFile"]);
-            string groups = File.ReadAllText(repository);
-            File.WriteAllText(repository, "<WmiRepository />");
+            string groups = File.ReadAllText(setup.WmiRepository);
+            File.WriteAllText(setup.WmiRepository, "<WmiRepository />");
             StringWriter published = new StringWriter();
             TextWriterTraceListener listener = new TextWriterTraceListener(published);
             Trace.Listeners.Add(listener);
             AdminUIController unset = (AdminUIController)Activator.CreateInstance(typeof(AdminUIController), true);
             Trace.Listeners.Remove(listener);
-            File.WriteAllText(repository, groups);
+            File.WriteAllText(setup.WmiRepository, groups);
             path.SetValue(null, saved);
             Assert.Matches(new Regex("Invalid namespace.*AdminUIController..ctor", RegexOptions.Singleline), published.ToString());
             Assert.IsNotType<NullReferenceException>(Record.Exception(() => unset.GetErrorsCount()));

@@ -18,11 +18,12 @@ namespace BTGErrorHandler.Tests.Ports
     {
         readonly string mgmtDb = "BizTalkMgmtDb_" + Guid.NewGuid().ToString("N");
         readonly string connectionString;
+        readonly string repository = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["WmiRepositoryFile"]);
 
         public GroupTests()
         {
             connectionString = GT_BTSGroup.GetConnectionString("localhost", mgmtDb, true, string.Empty, string.Empty);
-            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["WmiRepositoryFile"]),
+            File.WriteAllText(repository,
                 "<WmiRepository>" +
                 "<Namespace Path='root\\cimv2'><MSBTS_GroupSetting Name='Other namespace' /></Namespace>" +
                 "<Namespace Path='root\\MicrosoftBizTalkServer'>" +
@@ -42,7 +43,7 @@ namespace BTGErrorHandler.Tests.Ports
             Assert.Equal("db2", groups[1].MgmtDbServerName);
             Assert.Equal("Mgmt2", groups[1].MgmtDbName);
             Assert.Equal(connectionString, groups[0].Cat.ConnectionString);
-            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["WmiRepositoryFile"]), "<WmiRepository />");
+            File.WriteAllText(repository, "<WmiRepository />");
             Assert.Throws<InvalidOperationException>(() => GT_BTSGroup.GetGroups());
         }
 
